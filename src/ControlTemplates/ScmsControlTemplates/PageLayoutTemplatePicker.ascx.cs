@@ -1,6 +1,5 @@
 using System;
 using System.Web.UI;
-using Microsoft.SharePoint.Administration;
 using Microsoft.SharePoint;
 using Microsoft.SharePoint.WebControls;
 using Microsoft.SharePoint.Utilities;

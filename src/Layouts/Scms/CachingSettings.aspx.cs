@@ -2,7 +2,6 @@ using System;
 using Microsoft.SharePoint;
 using Microsoft.SharePoint.Utilities;
 using Microsoft.SharePoint.WebControls;
-using Microsoft.SharePoint.Publishing.WebControls;
 using Microsoft.SharePoint.Publishing;
 using Scms.Lib.Pages;
 using Scms.Lib;

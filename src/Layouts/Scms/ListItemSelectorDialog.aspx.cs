@@ -7,13 +7,9 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Microsoft.SharePoint;
 using Microsoft.SharePoint.Publishing.Navigation;
-using Microsoft.SharePoint.Security;
-using Microsoft.SharePoint.Taxonomy;
 using Microsoft.SharePoint.Utilities;
 using Microsoft.SharePoint.WebControls;
-using Microsoft.SharePoint.Workflow;
 using Microsoft.SharePoint.WebPartPages;
-using Microsoft.SharePoint.ApplicationPages.Calendar.Exceptions;
 using Microsoft.SharePoint.Publishing;
 using Scms.Lib.Common;
 

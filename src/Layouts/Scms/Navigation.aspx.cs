@@ -1,7 +1,6 @@
 using System;
 using Microsoft.SharePoint;
 using Microsoft.SharePoint.WebControls;
-using Microsoft.SharePoint.Publishing.WebControls;
 using Microsoft.SharePoint.Publishing;
 using Scms.Lib.Pages;
 
