@@ -1,7 +1,8 @@
 // Stands in for SharePoint: the host's request pipeline. It names the request's user (the HTTP
 // Basic user name, no password check; none named means the owner), finds the web that the URL
-// names, and serves <web url>/_layouts/..., <web url>/Pages/<page>.aspx (through its page layout)
-// and <web url>/ (the root page) for the root web and for subsites alike.
+// names, and serves <web url>/_layouts/..., <web url>/Pages/<page>.aspx (through its page layout),
+// <web url>/Pages/Forms/EditForm.aspx?ID=<item ID> (the item form) and <web url>/ (the root
+// page) for the root web and for subsites alike.
 using System;
 using System.Linq;
 using System.Text;
@@ -40,6 +41,11 @@ namespace Microsoft.SharePoint.ApplicationRuntime
             SPListItem page = null;
             if (rest.Length <= 1)
                 target = "/default.aspx";
+            else if (rest.Equals("/Pages/Forms/EditForm.aspx", StringComparison.OrdinalIgnoreCase))
+            {
+                page = web.Lists["Pages"].GetItemById(int.Parse(request.QueryString["ID"]));
+                target = "/_layouts/EditForm.aspx";
+            }
             else if (rest.StartsWith("/Pages/", StringComparison.OrdinalIgnoreCase))
             {
                 page = web.Lists["Pages"].Items.FirstOrDefault(i => i.Name.Equals(rest.Substring(7), StringComparison.OrdinalIgnoreCase));

@@ -122,33 +122,40 @@ namespace Scms.Deployment.Template.ControlTemplates.ScmsControlTemplates
             }
         }
 
-        /// <summary>
-        /// This handler has no check that an item is selected. With nothing selected, int.Parse of
-        /// the empty value throws.
-        /// </summary>
         protected void btiShowHide_Click(object sender, EventArgs e)
         {
             //get selecte the item
-            int selectedItem = int.Parse(this.lbxNavigationItems.SelectedValue);
-            SPNavigationNode selectedNode = SPContext.Current.Web.Navigation.GetNodeById(selectedItem);
-            
-            selectedNode.IsVisible = !selectedNode.IsVisible;
-            // The visibility change is saved to the navigation node before the list is rebuilt, so
-            // the new state shows.
-            selectedNode.Update();
+            if (this.lbxNavigationItems.SelectedIndex > -1)
+            {
+                int selectedItem = int.Parse(this.lbxNavigationItems.SelectedValue);
+                SPNavigationNode selectedNode = SPContext.Current.Web.Navigation.GetNodeById(selectedItem);
 
-            //reload the form data
-            LoadData(this.lbxNavigationItems.SelectedIndex);
+                selectedNode.IsVisible = !selectedNode.IsVisible;
+                // The visibility change is saved to the navigation node before the list is rebuilt, so
+                // the new state shows.
+                selectedNode.Update();
 
-            //refresh the global nav
-            this.FlushCache();
+                //reload the form data
+                LoadData(this.lbxNavigationItems.SelectedIndex);
 
+                //refresh the global nav
+                this.FlushCache();
+            }
         }
 
 
         protected void btiRemoveLink_Click(object sender, EventArgs e)
         {
+            if (this.lbxNavigationItems.SelectedIndex > -1)
+            {
+                SPContext.Current.Web.Navigation.GetNodeById(int.Parse(this.lbxNavigationItems.SelectedValue)).Delete();
 
+                //refresh the global nav
+                this.FlushCache();
+
+                //reload the form data
+                this.LoadData(0);
+            }
         }
 
         /// <summary>
@@ -223,6 +230,8 @@ namespace Scms.Deployment.Template.ControlTemplates.ScmsControlTemplates
                 //Only links can be removed
                 js.Append("\n\tif (node.GetNodeType() != 'WebAncestor') {removeLinkButton.disabled='disabled';removeLinkButton.removeAttribute('href');}");
                 js.Append("\n\tif (node.GetNodeType() != 'WebAncestor') {removeLinkButtonImage.disabled='disabled';removeLinkButtonImage.removeAttribute('href');}");
+                js.Append("\n\tif (!removeLinkButton.dataset.href) {removeLinkButton.dataset.href = removeLinkButton.getAttribute('href');removeLinkButtonImage.dataset.href = removeLinkButtonImage.getAttribute('href');}");
+                js.Append("\n\tif (node.GetNodeType() == 'WebAncestor') {removeLinkButton.disabled=false;removeLinkButton.setAttribute('href', removeLinkButton.dataset.href);removeLinkButtonImage.disabled=false;removeLinkButtonImage.setAttribute('href', removeLinkButtonImage.dataset.href);}");
 
                 // The button label and image show the action that a click would take, not the
                 // current state: a hidden node offers Show.
@@ -231,11 +240,11 @@ namespace Scms.Deployment.Template.ControlTemplates.ScmsControlTemplates
                 js.Append("\n\t\t");
                 js.Append("\n\t\thideButton.innerHTML = 'Show'");
                 js.Append("\n\t\thideButtonImage.src = 'page.gif'");
-                js.Append("\n\t\tif (!node.GetNodeType() == 'Web') hideButtonImage.src = 'site.gif';");
+                js.Append("\n\t\tif (node.GetNodeType() == 'Web') hideButtonImage.src = 'site.gif';");
                 js.Append("\n\t}else{");
                 js.Append("\n\t\thideButton.innerHTML = 'Hide'");
                 js.Append("\n\t\thideButtonImage.src = 'hiddenpage.gif';");
-                js.Append("\n\t\tif (!node.GetNodeType() == 'Web') hideButtonImage.src = 'hiddensite.gif';");
+                js.Append("\n\t\tif (node.GetNodeType() == 'Web') hideButtonImage.src = 'hiddensite.gif';");
                 js.Append("\n\t\t");
                 js.Append("\n\t}");
 
