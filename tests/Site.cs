@@ -96,3 +96,21 @@ public class Browser(Site site, string user = null)
         return new Page(request.RequestUri!.PathAndQuery, response.StatusCode, response.Content.ReadAsStringAsync().Result, response.Headers.Location?.OriginalString);
     }
 }
+
+/// <summary>What several tests do through the site's own pages; a digest, when given, replaces the form's own.</summary>
+public static class Steps
+{
+    public static Page CreatePage(this Browser browser, string web, string name, string title, int layoutIndex, string digest = null)
+    {
+        var page = browser.Get(web + "/_layouts/Scms/CreatePage.aspx");
+        string layout = Regex.Matches(page.Html, "<option[^>]*value=\"(\\d+)\"")[layoutIndex].Groups[1].Value;
+        return browser.Post(page, [("txtTitleTextBox", title), ("txtDescriptionTextBox", "About " + title), ("txtUrlNameTextBox", name),
+            ("lbxWebTemplate", layout), ("btnCreatePage", "Create"), .. Digest(digest)]);
+    }
+
+    public static Page CreateWeb(this Browser browser, string name, string title, string template, string digest = null) =>
+        browser.Post(browser.Get("/_layouts/Scms/CreateWeb.aspx"), [("txtTitleTextBox", title), ("txtDescriptionTextBox", "About " + title),
+            ("txtUrlNameTextBox", name), ("lbxWebTemplates", template), ("btnCreateWeb", "Create"), .. Digest(digest)]);
+
+    static (string, string)[] Digest(string digest) => digest == null ? [] : [("__REQUESTDIGEST", digest)];
+}
