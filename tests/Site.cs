@@ -45,8 +45,8 @@ public class SiteCollection : ICollectionFixture<Site> { }
 /// <summary>A page as a browser got it.</summary>
 public record Page(string Url, HttpStatusCode Status, string Html, string Location)
 {
-    /// <summary>The name of the form field whose ID ends with the given one.</summary>
-    public string Name(string id) => Regex.Match(Html, "name=\"([^\"]*\\$" + Regex.Escape(id) + ")\"").Groups[1].Value;
+    /// <summary>The name (or postback target) of the control whose ID ends with the given one.</summary>
+    public string Name(string id) => Regex.Match(Html, "(?:name=\"|__doPostBack\\(&#39;)([^\"&]*\\$" + Regex.Escape(id) + ")[\"&]").Groups[1].Value;
 
     public string Text => WebUtility.HtmlDecode(Regex.Replace(Html, "<[^>]+>", " "));
 }
