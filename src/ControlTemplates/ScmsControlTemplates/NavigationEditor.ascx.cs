@@ -228,9 +228,9 @@ namespace Scms.Deployment.Template.ControlTemplates.ScmsControlTemplates
                 js.Append("var node = NaviItemList[selectedIndex];");
 
                 //Only links can be removed
+                js.Append("\n\tif (!removeLinkButton.dataset.href) {removeLinkButton.dataset.href = removeLinkButton.getAttribute('href');removeLinkButtonImage.dataset.href = removeLinkButtonImage.getAttribute('href');}");
                 js.Append("\n\tif (node.GetNodeType() != 'WebAncestor') {removeLinkButton.disabled='disabled';removeLinkButton.removeAttribute('href');}");
                 js.Append("\n\tif (node.GetNodeType() != 'WebAncestor') {removeLinkButtonImage.disabled='disabled';removeLinkButtonImage.removeAttribute('href');}");
-                js.Append("\n\tif (!removeLinkButton.dataset.href) {removeLinkButton.dataset.href = removeLinkButton.getAttribute('href');removeLinkButtonImage.dataset.href = removeLinkButtonImage.getAttribute('href');}");
                 js.Append("\n\tif (node.GetNodeType() == 'WebAncestor') {removeLinkButton.disabled=false;removeLinkButton.setAttribute('href', removeLinkButton.dataset.href);removeLinkButtonImage.disabled=false;removeLinkButtonImage.setAttribute('href', removeLinkButtonImage.dataset.href);}");
 
                 // The button label and image show the action that a click would take, not the
