@@ -13,7 +13,6 @@ namespace Microsoft.SharePoint.Navigation
 
         internal SPNavigation(SPWeb web)
         {
-            Web = web;
             QuickLaunch = Register(new SPNavigationNode("Quick launch", web.ServerRelativeUrl)).Children;
         }
 
@@ -25,7 +24,6 @@ namespace Microsoft.SharePoint.Navigation
             return node;
         }
 
-        public SPWeb Web { get; }
         public SPNavigationNodeCollection QuickLaunch { get; }
         public SPNavigationNode GetNodeById(int id) { nodes.TryGetValue(id, out SPNavigationNode node); return node; }
     }
@@ -87,7 +85,6 @@ namespace Microsoft.SharePoint.Navigation
         }
 
         public int Count => nodes.Count;
-        public SPNavigationNode this[int index] => nodes[index];
         public IEnumerator<SPNavigationNode> GetEnumerator() => nodes.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }

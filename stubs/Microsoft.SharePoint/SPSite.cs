@@ -151,7 +151,7 @@ namespace Microsoft.SharePoint
         public string Title { get; set; }
         public string Description { get; set; }
         public string WebTemplate { get; }
-        public uint Language => 1033;
+        public uint Language { get; internal set; } = 1033;
         public SPSite Site { get; }
         public SPWeb ParentWeb { get; }
         public SPWebCollection Webs { get; }
@@ -183,14 +183,13 @@ namespace Microsoft.SharePoint
         {
             if (parent.Site.AllWebs.Any(w => w.ServerRelativeUrl.Equals(parent.ServerRelativeUrl.TrimEnd('/') + "/" + strWebUrl, StringComparison.OrdinalIgnoreCase)))
                 throw new ArgumentException("A web with that URL already exists.");
-            SPWeb web = new SPWeb(parent.Site, parent, strWebUrl, strTitle, strDescription, strWebTemplate);
+            SPWeb web = new SPWeb(parent.Site, parent, strWebUrl, strTitle, strDescription, strWebTemplate) { Language = nLCID };
             webs.Add(web);
             web.Provision("SubLevelContentPage.aspx");
             parent.Navigation.QuickLaunch.AddAsLast(new SPNavigationNode(strTitle, web.ServerRelativeUrl) { NodeType = "Web" });
             return web;
         }
 
-        public int Count => webs.Count;
         public IEnumerator<SPWeb> GetEnumerator() => webs.ToList().GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
@@ -263,8 +262,6 @@ namespace Microsoft.SharePoint
     {
         readonly SPListItem item;
         internal SPFile(SPListItem item) { this.item = item; }
-        public string Name => item.Name;
-        public string ServerRelativeUrl => item.Url;
         public long Length => Encoding.UTF8.GetByteCount(string.Concat(item.Values));
         public string UIVersionLabel => item.UIVersion / 512 + "." + item.UIVersion % 512;
         public SPFileLevel Level => item.UIVersion % 512 == 0 ? SPFileLevel.Published : SPFileLevel.Draft;

@@ -74,7 +74,7 @@ namespace Microsoft.SharePoint.WebControls
         protected override void Render(HtmlTextWriter writer)
         {
             SPWeb web = SPContext.Current.Web;
-            writer.Write(HttpUtility.HtmlEncode(Property == "Description" ? web.Description : Property == "Url" ? web.Url : web.Title));
+            writer.Write(HttpUtility.HtmlEncode(Property == "Description" ? web.Description : web.Title));
         }
     }
 
