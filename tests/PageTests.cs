@@ -12,11 +12,11 @@ public class PageTests(Site site)
     {
         var editor = new Browser(site, "editor");
         Assert.Equal("/", editor.CreatePage("", "first", "First page", 0).Location);
-        editor.CreatePage("", "second", "Second page", 1);
+        editor.CreatePage("", "second", "Questions & answers", 1);
 
         string xml = editor.Get("/_layouts/Scms/ListItemSelectorDialog.aspx?resp=xml").Html;
         Assert.Contains("<File name=\"First page\" url=\"/Pages/first.aspx\" size=\"1\"/>", xml);
-        Assert.Contains("<File name=\"Second page\" url=\"/Pages/second.aspx\" size=\"1\"/>", xml);
+        Assert.Contains("<File name=\"Questions &amp; answers\" url=\"/Pages/second.aspx\" size=\"1\"/>", xml);
         Assert.Contains("TopLevelContentPage.png", editor.Get("/Pages/first.aspx").Html);
         Assert.Contains("SubLevelContentPage.png", editor.Get("/Pages/second.aspx").Html);
         Assert.Contains("LoadFiles", editor.Get("/_layouts/Scms/ListItemSelectorDialog.aspx").Html);

@@ -254,8 +254,8 @@ namespace Scms.Deployment.Template.ControlTemplates.ScmsControlTemplates
                 js.Append("\n\tvar selecteditem_url = document.getElementById('selecteditem_url');");
                 js.Append("\n\tvar selecteditem_imgurl = document.getElementById('selecteditem_imgurl');");
                 js.Append("\n\tvar selecteditem_type = document.getElementById('selecteditem_type');");
-                js.Append("\n\tselecteditem_title.innerHTML = node.GetTitle();");
-                js.Append("\n\tselecteditem_url.innerHTML = node.GetUrl();");
+                js.Append("\n\tselecteditem_title.textContent = node.GetTitle();");
+                js.Append("\n\tselecteditem_url.textContent = node.GetUrl();");
                 js.Append("\n\tselecteditem_type.innerHTML = node.GetNodeType();");
                 js.Append("\n\tif (selecteditem_type.innerHTML == 'Page') selecteditem_imgurl.src='../Images/page.gif'");
                 js.Append("\n\tif (selecteditem_type.innerHTML == 'List') selecteditem_imgurl.src='../Images/list.gif'");
@@ -335,12 +335,12 @@ namespace Scms.Deployment.Template.ControlTemplates.ScmsControlTemplates
 					js2 = new StringBuilder();
                     js2.Append("\nfunction SetInitValues()");
                     js2.Append("\n{");
-                    // The array is filled on body load before the first item is selected and the
-                    // button states are set. ReloadButtonStates reads NaviItemList, so this order
-                    // matters.
+                    // The array is filled on body load before the first item is selected, when the
+                    // server selected none, and the button states are set. ReloadButtonStates reads
+                    // NaviItemList, so this order matters.
                     js2.Append("\n\tLoadNavigationAdministrationNodeList();");
                     js2.Append("\n\t var selector = document.getElementById('" + this.lbxNavigationItems.ClientID + "');");
-                    js2.Append("\n\t if (selector.size > 0)");
+                    js2.Append("\n\t if (selector.size > 0 && selector.selectedIndex < 0)");
                     js2.Append("\n\t {");
                     js2.Append("\n\t\t selector.selectedIndex = 0;");
                     js2.Append("\n\t} ");

@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.Web.UI;
 using System.Linq;
+using System.Security;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
@@ -32,7 +33,7 @@ namespace Scms.Deployment.Template.Layouts.Scms
                         fileSize = 1;
                     else
                         fileSize = item.FileSize / 1024;
-                    builder.Append(string.Format(@"<File name=""{0}"" url=""{1}"" size=""{2}""/>", item.Title, item.Url, fileSize));
+                    builder.Append(string.Format(@"<File name=""{0}"" url=""{1}"" size=""{2}""/>", SecurityElement.Escape(item.Title), SecurityElement.Escape(item.Url), fileSize));
                 }
                 builder.Append("</Files>");
                 Response.ContentType = "text/xml";
