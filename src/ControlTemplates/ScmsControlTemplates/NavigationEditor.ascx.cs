@@ -102,7 +102,7 @@ namespace Scms.Deployment.Template.ControlTemplates.ScmsControlTemplates
                 else
                 {
                     //get previous item 
-                    int nextItem = int.Parse(this.lbxNavigationItems.Items[currentIndex - 2].Value);
+                    int previousItem = int.Parse(this.lbxNavigationItems.Items[currentIndex - 2].Value);
                     // Move inserts after its anchor, so moving one place up anchors on the item
                     // two above. For example, the item at index 4 goes after index 2 and ends at
                     // index 3.
@@ -110,8 +110,8 @@ namespace Scms.Deployment.Template.ControlTemplates.ScmsControlTemplates
 
 
                     //get previous item node
-                    SPNavigationNode nextItemNode = SPContext.Current.Web.Navigation.GetNodeById(nextItem);
-                    selectedNode.Move(selectedNode.Navigation.GetNodeById(selectedNode.ParentId).Children, nextItemNode);
+                    SPNavigationNode previousItemNode = SPContext.Current.Web.Navigation.GetNodeById(previousItem);
+                    selectedNode.Move(selectedNode.Navigation.GetNodeById(selectedNode.ParentId).Children, previousItemNode);
                 }
 
 
@@ -278,7 +278,7 @@ namespace Scms.Deployment.Template.ControlTemplates.ScmsControlTemplates
         {
             // The client-side class must be registered before the loader, because the loader
             // creates instances of it.
-            CreateNaivItemScriptClass();
+            CreateNaviItemScriptClass();
 
             //New ClientScriptManager
             ClientScriptManager csm = this.Page.ClientScript;
@@ -328,41 +328,38 @@ namespace Scms.Deployment.Template.ControlTemplates.ScmsControlTemplates
                 //Add function to the page
                 csm.RegisterClientScriptBlock(this.GetType(), "LoadNavigationAdministrationNodeList", js.ToString(), true);
             }
+            if (!csm.IsClientScriptBlockRegistered(this.GetType(), "SetInitValues"))
             {
-                StringBuilder js2;
-                if (!csm.IsClientScriptBlockRegistered(this.GetType(), "SetInitValues"))
-                {
-					js2 = new StringBuilder();
-                    js2.Append("\nfunction SetInitValues()");
-                    js2.Append("\n{");
-                    // The array is filled on body load before the first item is selected, when the
-                    // server selected none, and the button states are set. ReloadButtonStates reads
-                    // NaviItemList, so this order matters.
-                    js2.Append("\n\tLoadNavigationAdministrationNodeList();");
-                    js2.Append("\n\t var selector = document.getElementById('" + this.lbxNavigationItems.ClientID + "');");
-                    js2.Append("\n\t if (selector.size > 0 && selector.selectedIndex < 0)");
-                    js2.Append("\n\t {");
-                    js2.Append("\n\t\t selector.selectedIndex = 0;");
-                    js2.Append("\n\t} ");
-                    js2.Append("\n\tReloadButtonStates();");
-                    js2.Append("\n}");
+                StringBuilder js2 = new StringBuilder();
+                js2.Append("\nfunction SetInitValues()");
+                js2.Append("\n{");
+                // The array is filled on body load before the first item is selected, when the
+                // server selected none, and the button states are set. ReloadButtonStates reads
+                // NaviItemList, so this order matters.
+                js2.Append("\n\tLoadNavigationAdministrationNodeList();");
+                js2.Append("\n\t var selector = document.getElementById('" + this.lbxNavigationItems.ClientID + "');");
+                js2.Append("\n\t if (selector.size > 0 && selector.selectedIndex < 0)");
+                js2.Append("\n\t {");
+                js2.Append("\n\t\t selector.selectedIndex = 0;");
+                js2.Append("\n\t} ");
+                js2.Append("\n\tReloadButtonStates();");
+                js2.Append("\n}");
 
-                    //Add function to the page
-                    csm.RegisterClientScriptBlock(this.GetType(), "SetInitValues", js2.ToString(), true);
-                }
-
-                // The init function is queued to run at body load. Calling it directly here would
-                // run before the list box exists.
-                if (!csm.IsClientScriptBlockRegistered(this.GetType(), "Call_SetInitValues"))
-                    csm.RegisterClientScriptBlock(this.GetType(), "Call_SetInitValues", "_spBodyOnLoadFunctionNames.push('SetInitValues');", true);
+                //Add function to the page
+                csm.RegisterClientScriptBlock(this.GetType(), "SetInitValues", js2.ToString(), true);
             }
+
+            // The init function is queued to run at body load. Calling it directly here would
+            // run before the list box exists.
+            if (!csm.IsClientScriptBlockRegistered(this.GetType(), "Call_SetInitValues"))
+                csm.RegisterClientScriptBlock(this.GetType(), "Call_SetInitValues", "_spBodyOnLoadFunctionNames.push('SetInitValues');", true);
         }
 
         /// <summary>
         /// This builds a JavaScript constructor with private fields that are reached through setter
         /// and getter functions. Each node sent to the client is one instance of it.
         /// </summary>
-        private void CreateNaivItemScriptClass()
+        private void CreateNaviItemScriptClass()
         {
             //New ClientScriptManager
             ClientScriptManager csm = this.Page.ClientScript;
