@@ -29,17 +29,17 @@ namespace Scms.Deployment.Template.ControlTemplates.ScmsControlTemplates
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            var VariationLabels = new ScmsLayoutPageCollection(Microsoft.SharePoint.SPContext.Current.Web);
+            var layoutPageCollection = new ScmsLayoutPageCollection(SPContext.Current.Web);
 
             if (!this.IsPostBack)
             {
-                this.lbxWebTemplate.DataSource = VariationLabels.GetAvailablePageLayouts();
+                this.lbxWebTemplate.DataSource = layoutPageCollection.GetAvailablePageLayouts();
                 this.lbxWebTemplate.DataValueField = "ID";
                 this.lbxWebTemplate.DataTextField = "AssociatedDisplayName";
                 this.lbxWebTemplate.DataBind();
             }
 
-            FillupJavascriptArrays(VariationLabels.ScmsLayoutPageLibrary);
+            FillupJavascriptArrays(layoutPageCollection.ScmsLayoutPageLibrary);
         }
 
         private void FillupJavascriptArrays(List<ScmsLayoutPage> scmsLayoutPageLibrary)
