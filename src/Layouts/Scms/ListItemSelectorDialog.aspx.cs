@@ -22,13 +22,12 @@ namespace Scms.Deployment.Template.Layouts.Scms
         {
             if (!string.IsNullOrEmpty(Request.QueryString["resp"]) && Request.QueryString["resp"].ToLower().Equals("xml"))
             {
-                var librariesCollection = new ScmsPublishingPageCollection(SPContext.Current.Web);
+                var pageCollection = new ScmsPublishingPageCollection(SPContext.Current.Web);
                 StringBuilder builder = new StringBuilder();
                 builder.Append("<Files>");
-                long fileSize = 0;
-                foreach (var item in librariesCollection.Items)
+                foreach (var item in pageCollection.Items)
                 {
-                    fileSize = 0;
+                    long fileSize;
                     if (item.FileSize < 1024)
                         fileSize = 1;
                     else
@@ -37,7 +36,7 @@ namespace Scms.Deployment.Template.Layouts.Scms
                 }
                 builder.Append("</Files>");
                 Response.ContentType = "text/xml";
-                Response.ExpiresAbsolute = System.DateTime.MinValue;
+                Response.ExpiresAbsolute = DateTime.MinValue;
                 Response.Write(builder.ToString());
                 Response.End();
             }
