@@ -13,7 +13,7 @@ namespace Scms.Deployment.Template.Layouts.Scms
 	/// </summary>
 	public partial class AreaWelcomePage : AdminPage
 	{
-		internal string WelcomPagePath
+		internal string WelcomePagePath
 		{
             get { return ((TextBox)Utils.FindControlRecursive(this, "txtWelcomePagePath")).Text.Trim(); }
 		}
@@ -34,13 +34,12 @@ namespace Scms.Deployment.Template.Layouts.Scms
 		/// </summary>
 		protected void ButtonCreatePage_Click(object sender, EventArgs e)
 		{
-			SPFolder folder;
 			if (!SPUtility.ValidateFormDigest() || !base.Page.IsPostBack)
 			{
 				throw new System.Security.SecurityException("System error: no valid form.");
 			}
-            folder = SPContext.Current.Web.RootFolder;
-			folder.WelcomePage = WelcomPagePath;
+			SPFolder folder = SPContext.Current.Web.RootFolder;
+			folder.WelcomePage = WelcomePagePath;
 			folder.Update();
 			base.CancelButtonClick(sender, e);
 		}
