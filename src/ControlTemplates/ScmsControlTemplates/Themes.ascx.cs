@@ -38,7 +38,7 @@ namespace Scms.Deployment.Template.ControlTemplates.ScmsControlTemplates
         {
             List<ThemeEntry> themes = new List<ThemeEntry>();
 
-            string str = string.Empty;
+            string strComma = string.Empty;
 
             foreach (string folder in Directory.GetDirectories(Server.MapPath("~/App_Themes")))
             {
@@ -48,12 +48,12 @@ namespace Scms.Deployment.Template.ControlTemplates.ScmsControlTemplates
                 if (File.Exists(folder + "/thumbnail.jpg"))
                 {
                     item.Thumbnail = string.Format("~/App_Themes/{0}/thumbnail.jpg", item.Name);
-                    _previewImageUrlArray.AppendFormat("{0}'/App_Themes/{1}/thumbnail.jpg'", str, item.Name);
+                    _previewImageUrlArray.AppendFormat("{0}'/App_Themes/{1}/thumbnail.jpg'", strComma, item.Name);
                 }
                 else
-                    _previewImageUrlArray.AppendFormat("{0}'/App_Themes/thumbnail_notavailable.jpg'", str);
+                    _previewImageUrlArray.AppendFormat("{0}'/App_Themes/thumbnail_notavailable.jpg'", strComma);
 
-                str = ",";
+                strComma = ",";
                 themes.Add(item);
             }
 
@@ -70,8 +70,7 @@ namespace Scms.Deployment.Template.ControlTemplates.ScmsControlTemplates
                     ListItem item = lbxThemes.Items.FindByValue(_themeName);
                     if (item != null)
                     {
-                        int index = lbxThemes.Items.IndexOf(item);
-                        lbxThemes.SelectedIndex = index;
+                        lbxThemes.SelectedIndex = lbxThemes.Items.IndexOf(item);
                     }
                 }
             }
